@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using UnityEngine.SceneManagement;
-using UnityEngine.Advertisements;
 
 /// <summary>
 /// End-of-level screen and HUD: shows level, speed and diamond counts, animates diamond gems to the

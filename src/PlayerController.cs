@@ -39,7 +39,7 @@ public class PlayerController : MonoBehaviour
     {
         if (!TankGameManager._gameManager.LevelComplere)
         {
-            if (Input.GetMouseButton(0) && !IsMoving&&TankGameManager._gameManager.GameStarted)
+            if (Input.GetMouseButton(0) && !IsMoving&&TankGameManager._gameManager.GameStarted&&TankGameManager._gameManager.CanFire)
             {
              
                 // With no fire time left, holding the button does nothing and the timer does not

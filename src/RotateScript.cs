@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// SineRoation does nothing here, and randdomSpeed only changes Speed without rotating.
+/// SineRoation does nothing here, and randdomSpeed turns at a Y speed picked anew each second.
 /// </summary>
 public enum RoataionType { JustRotation, RotateAndStop, SineRoation, randdomSpeed }
 public class RotateScript : MonoBehaviour
@@ -41,6 +41,7 @@ public class RotateScript : MonoBehaviour
         switch (Type)
         {
             case RoataionType.JustRotation:
+            case RoataionType.randdomSpeed:
                 transform.Rotate(Time.deltaTime * Speed.x, Time.deltaTime * Speed.y, Time.deltaTime * Speed.z);
                 break;
             case RoataionType.RotateAndStop:

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class UIGunView : MonoBehaviour
 {
-    private ItemNodeData _ItemNodeData;
+    private ItemData _ItemNodeData;
     [SerializeField] Text gunName;
     [SerializeField] Text level;
     [SerializeField] Text _TextBtn;
@@ -15,7 +15,7 @@ public class UIGunView : MonoBehaviour
     [SerializeField] Text processText;
     private Image _ImageBtn;
 
-    public void Init(ItemNodeData itemNodeData,string name){
+    public void Init(ItemData itemNodeData,string name){
         _ItemNodeData = itemNodeData;
         gunName.text = Singleton<LanguageManager>.Instance.GetTextValue(name);
         level.text = "Lv" + GetLevel();
@@ -30,10 +30,10 @@ public class UIGunView : MonoBehaviour
         process.sizeDelta = new Vector2(384.24f*((4*GetLevel() + 10)/150f),35.39f);
     }
     public int GetLevel(){
-        return _ItemNodeData.Level;
+        return _ItemNodeData.level;
     }
     public void OnClick(){
-        Singleton<ChoiceGunManager>.Instance.ChangeSprite(image.sprite,GetLevel());
+        Singleton<UIChoiceGunManager>.Instance.ChangeSprite(image.sprite,GetLevel());
     }
     public void SetSprite(Sprite sprite)
     {

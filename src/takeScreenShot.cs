@@ -11,12 +11,12 @@ public class takeScreenShot : MonoBehaviour
 
     void Update()
     {
-        // Fixed to G, so changing the key field has no effect.
-        if (Input.GetKeyDown(KeyCode.G))
+        if (Input.GetKeyDown(key))
         {
             resolution = Screen.width + "X" + Screen.height; // save the size and the resolution
             // A count of presses is kept across sessions under "number".
             PlayerPrefs.SetInt("number", PlayerPrefs.GetInt("number", 0) + 1);
+            ScreenCapture.CaptureScreenshot("Screenshot_" + resolution + "_" + PlayerPrefs.GetInt("number") + ".png");
         }
     }
 }

@@ -9,7 +9,7 @@ using Object = UnityEngine.Object;
 
 namespace DG.Tweening
 {
-    public enum Ease { Linear, OutBack, InBack }
+    public enum Ease { OutBack, InBack }
 
     public class Tween
     {
@@ -38,8 +38,7 @@ namespace DG.Tweening
         {
             const float c = 1.70158f;
             ease = e == Ease.OutBack ? t => 1 + (c + 1) * (t - 1) * (t - 1) * (t - 1) + c * (t - 1) * (t - 1)
-                : e == Ease.InBack ? t => (c + 1) * t * t * t - c * t * t
-                : t => t;
+                : t => (c + 1) * t * t * t - c * t * t;
             return this;
         }
 

@@ -18,7 +18,6 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => o is not null && !o.destroyed;
         public static bool operator ==(Object a, Object b) => a ? ReferenceEquals(a, b) : !b;
         public static bool operator !=(Object a, Object b) => !(a == b);
-        public override string ToString() => name;
 
         public static void Destroy(Object obj)
         {
@@ -259,7 +258,6 @@ namespace UnityEngine
         public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
         public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
         public Vector3 normalized => magnitude > 1e-5f ? this * (1 / magnitude) : zero;
-        public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
     }
 
     public struct Quaternion
@@ -350,7 +348,7 @@ namespace UnityEngine
         public static int frameCount { get; internal set; }
     }
 
-    public enum KeyCode { None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z }
+    public enum KeyCode { G, P }
 
     public static class Input
     {
@@ -438,7 +436,7 @@ namespace UnityEngine
     public class MeshRenderer : Component
     {
         public Material[] materials;
-        public Material material { get => materials[0]; set => materials[0] = value; }
+        public Material material => materials[0];
     }
 
     public class Sprite : Object { }

@@ -161,8 +161,7 @@ public class InGameUI : MonoBehaviour
             GameActionManager.Instance.InstanceFxDiamonds(Vector.Vector3Zero, UIGameManager.Instance.GetPositionHubDiamonds(), diamondNum, () => ActionManagerExtension.PostActionEvent(GameActionManager.Instance, ActionEnums.ActionID.RefreshUIDiamonds, null));
         }
 
-        // Counts down as gems land. The scene loads only after the last one, so with zero diamonds
-        // no gem lands and Wait is never started.
+        // Counts down as gems land. The scene loads after the last one, or at once with zero diamonds.
         int index = diamondNum;
         for (int i = 0; i < diamondNum; i++)
         {
@@ -185,6 +184,10 @@ public class InGameUI : MonoBehaviour
                 });
             }).SetEase(Ease.InBack);
             
+        }
+        if (index == 0)
+        {
+            StartCoroutine(Wait());
         }
 
         PlayerPrefs.SetInt(SceneManager.GetActiveScene().name, 1);

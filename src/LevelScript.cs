@@ -47,7 +47,7 @@ public class LevelScript : MonoBehaviour
             for (int i = 0; i < 4; i++)
             {
                 Vector2 temp;
-                temp = new Vector2(1, Random.Range(0, 1));
+                temp = new Vector2(1, Random.Range(0, 2));
                 RingToActivate.Add(temp);
             }
         }
@@ -56,7 +56,7 @@ public class LevelScript : MonoBehaviour
             for (int i = 0; i < 4; i++)
             {
                 Vector2 temp;
-                temp = new Vector2(1, Random.Range(0, 1));
+                temp = new Vector2(1, Random.Range(0, 2));
                 RingToActivate.Add(temp);
             }
         }
@@ -65,7 +65,7 @@ public class LevelScript : MonoBehaviour
             for (int i = 0; i < 4; i++)
             {
                 Vector2 temp;
-                temp = new Vector2(1, Random.Range(0, 1));
+                temp = new Vector2(1, Random.Range(0, 2));
                 RingToActivate.Add(temp);
             }
         }
@@ -74,7 +74,7 @@ public class LevelScript : MonoBehaviour
             for (int i = 0; i < 4; i++)
             {
                 Vector2 temp;
-                temp = new Vector2(1, Random.Range(0, 1));
+                temp = new Vector2(1, Random.Range(0, 2));
                 RingToActivate.Add(temp);
             }
         }

@@ -16,7 +16,6 @@ public class MainMenu : MonoBehaviour {
         LevelSelection.gameObject.SetActive(false);
         PlayerPrefs.SetInt("Level0", 1);
         for (int i = 0; i < LevelParent.transform.childCount; i++) {
-            PlayerPrefs.SetInt("Level" + i, 1);
             // LevelPlay loads the scene named after the clicked button, so each button must end up
             // named like a scene in the build, "Level1" for child 0.
             LevelParent.transform.GetChild(i).name = "Level" + (i + 1);

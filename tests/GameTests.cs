@@ -79,6 +79,7 @@ public class GameTests
     [Fact]
     public void MainMenuShowsUnlockedLevelsAndSwapsPanels()
     {
+        PlayerPrefs.SetInt("Level1", 1);
         Play.Load("Menu");
         var menu = Object.FindObjectOfType<MainMenu>();
         Assert.True(menu.Menu.gameObject.activeSelf);
@@ -90,8 +91,8 @@ public class GameTests
             Transform button = menu.LevelParent.transform.GetChild(n);
             Assert.Equal("Level" + (n + 1), button.name);
             Assert.Equal((n + 1).ToString(), button.GetChild(0).GetComponent<Text>().text);
-            Assert.True(button.GetComponent<Button>().interactable);
-            Assert.False(button.GetChild(1).gameObject.activeSelf);
+            Assert.Equal(n < 2, button.GetComponent<Button>().interactable);
+            Assert.Equal(n >= 2, button.GetChild(1).gameObject.activeSelf);
         }
         Play.Click("Back");
         Assert.True(menu.Menu.gameObject.activeSelf);
@@ -100,7 +101,10 @@ public class GameTests
         Play.Click("Play");
         Play.Click("Level3");
         UnityHost.Step(Play.Frame);
-        Assert.Equal("Level3", SceneManager.GetActiveScene().name);
+        Assert.Equal("Menu", SceneManager.GetActiveScene().name);
+        Play.Click("Level2");
+        UnityHost.Step(Play.Frame);
+        Assert.Equal("Level2", SceneManager.GetActiveScene().name);
     }
 
     [Fact]
@@ -268,6 +272,9 @@ public class GameTests
         UI.Home();
         UnityHost.Step(Play.Frame);
         Assert.Equal("Menu", SceneManager.GetActiveScene().name);
+        Play.Load("Level1");
+        UI.Next();
+        Assert.True(Play.Until(() => SceneManager.GetActiveScene().name == "Scene-Dev"));
         Play.Load("Level1");
         UI.Back();
         UnityHost.Step(Play.Frame);

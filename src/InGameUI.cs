@@ -141,9 +141,8 @@ public class InGameUI : MonoBehaviour
     /// </summary>
     public void Next()
     {
-        string ayz = ("Level" +ttLevel).ToString();
         // Marks the level just played, because ttLevel is only incremented below.
-        PlayerPrefs.SetInt(ayz, 1);
+        PlayerPrefs.SetInt("Level" + ttLevel, 1);
         foreach (Button j in botton)
         {
             j.gameObject.SetActive(false);

@@ -46,36 +46,28 @@ public class LevelScript : MonoBehaviour
         {
             for (int i = 0; i < 4; i++)
             {
-                Vector2 temp;
-                temp = new Vector2(1, Random.Range(0, 2));
-                RingToActivate.Add(temp);
+                RingToActivate.Add(new Vector2(1, Random.Range(0, 2)));
             }
         }
         else if (SceneManager.GetActiveScene().buildIndex % 3 == 0)
         {
             for (int i = 0; i < 4; i++)
             {
-                Vector2 temp;
-                temp = new Vector2(1, Random.Range(0, 2));
-                RingToActivate.Add(temp);
+                RingToActivate.Add(new Vector2(1, Random.Range(0, 2)));
             }
         }
         else if (SceneManager.GetActiveScene().buildIndex % 2 == 0)
         {
             for (int i = 0; i < 4; i++)
             {
-                Vector2 temp;
-                temp = new Vector2(1, Random.Range(0, 2));
-                RingToActivate.Add(temp);
+                RingToActivate.Add(new Vector2(1, Random.Range(0, 2)));
             }
         }
         if (SceneManager.GetActiveScene().buildIndex % 1 == 0)
         {
             for (int i = 0; i < 4; i++)
             {
-                Vector2 temp;
-                temp = new Vector2(1, Random.Range(0, 2));
-                RingToActivate.Add(temp);
+                RingToActivate.Add(new Vector2(1, Random.Range(0, 2)));
             }
         }
 

@@ -23,9 +23,8 @@ public class ObstacleDestroy : MonoBehaviour
         // Disabling the collider first stops bullets from hitting an obstacle that is already
         // bursting.
         GetComponent<Collider>().enabled = false;
-        Vector3 localScale = transform.localScale;
 
-        LeanTween.scale(gameObject, localScale * 2, 0.5f);
+        LeanTween.scale(gameObject, transform.localScale * 2, 0.5f);
         LeanTween.alpha(gameObject, 0, .3f);
         yield return new WaitForSeconds(.5f);
         Destroy(gameObject);

@@ -24,7 +24,7 @@ public class TankGameManager : MonoBehaviour
         _gameManager = this;
         // The asset must sit under a Resources folder at this path, or tankGrounp is null.
         tankGrounp = Resources.Load<TankGroupData>("Prefabs/TankGroupData");
-        _InGameUI = GameObject.Find("InGameUI").GetComponent<InGameUI>() as InGameUI;
+        _InGameUI = GameObject.Find("InGameUI").GetComponent<InGameUI>();
       
     }
     void Update()

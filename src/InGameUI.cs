@@ -113,9 +113,9 @@ public class InGameUI : MonoBehaviour
         HUDUI.SetActive(false);
         midDiamond.gameObject.SetActive(false);
 
-        foreach (Button j in botton)
+        foreach (Button button in botton)
         {
-            j.gameObject.SetActive(false);
+            button.gameObject.SetActive(false);
         }
         backBtn.SetActive(true);
         challenge.text = ApplicationLanguage.Text_label_challengeLose;
@@ -143,9 +143,9 @@ public class InGameUI : MonoBehaviour
     {
         // Marks the level just played, because ttLevel is only incremented below.
         PlayerPrefs.SetInt("Level" + ttLevel, 1);
-        foreach (Button j in botton)
+        foreach (Button button in botton)
         {
-            j.gameObject.SetActive(false);
+            button.gameObject.SetActive(false);
         }
 
         ttLevel++;

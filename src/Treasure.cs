@@ -31,8 +31,8 @@ public class Treasure : MonoBehaviour
     }
     IEnumerator FinalAct()
     {
-        Material TownMat = FindObjectOfType<LevelScript>().ringMaterials[FindObjectOfType<LevelScript>().ringMaterials.Length - 1].material;
-        TownMat.color = Color.white;
+        Material ringMaterial = FindObjectOfType<LevelScript>().ringMaterials[FindObjectOfType<LevelScript>().ringMaterials.Length - 1].material;
+        ringMaterial.color = Color.white;
         LeanTween.moveLocalY(gameObject, transform.localPosition.y + 10, 1f);
         yield return new WaitForSeconds(1f);
         // Reads the raised height, so the chest drops back to where it started.
